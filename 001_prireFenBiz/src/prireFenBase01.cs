@@ -1,6 +1,5 @@
 using System.Data.SqlClient;
 using prireFen.DAT;
-using gyoumuCommon;
 
 /// <summary>
 /// prireFenBase01

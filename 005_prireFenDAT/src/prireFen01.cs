@@ -30,5 +30,22 @@ AND   cysalinApplyNo=@cysalinApplyNo ;";
             else
                 return 0;
         }
+
+        public int getSystemNo(int tmpDefault_Year, string tmpConnectionTxt)
+        {
+            // ISNULL makes an empty year yield 1; otherwise the year's highest application number
+            // plus one.
+            String strSQL = @"
+SELECT  ISNULL(MAX(cysalinApplyNo) , 0) + 1      as  cysalinApplyNo  FROM cysalinDecide 
+WHERE cysalinYear =@cysalinYear ;";
+            SqlParameter[] commandParameters = {new SqlParameter("@cysalinYear", tmpDefault_Year)};
+            DataTable dt = DataBaseExt.SelectQueryData(strSQL, commandParameters, tmpConnectionTxt);
+            if (dt.Rows.Count > 0)
+            {
+                return StrFun.atoi(dt.Rows[0][0].ToString());
+            }
+            else
+                return 0;
+        }
     }
 }

@@ -6,13 +6,13 @@ namespace prireFen.Interface.AutoMapperProfile
 {
     public class cysalinDecideProfile : Profile
     {
-        protected override void Configure()
+        public cysalinDecideProfile()
         {
 
             // Maps both directions, so entity and DTO property names must stay matched for either
             // direction to copy them.
-            AutoMapper.Mapper.CreateMap<cysalinDecide, cysalinDecideDTO>();
-            AutoMapper.Mapper.CreateMap<cysalinDecideDTO, cysalinDecide>();
+            CreateMap<cysalinDecide, cysalinDecideDTO>();
+            CreateMap<cysalinDecideDTO, cysalinDecide>();
         }
     }
   

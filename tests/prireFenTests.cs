@@ -9,6 +9,7 @@ using prireFen.Domain;
 using prireFen.Domain.DTOs;
 using prireFen.Interface.AutoMapperProfile;
 using prireFen.Repository;
+using prireFen.Repository.Service;
 using Xunit;
 
 namespace prireFen.Tests
@@ -103,6 +104,16 @@ namespace prireFen.Tests
                 Assert.Equal(1, tmpRepository.Delete(new { cysalinYear = 2026, cysalinApplyNo = 1, cysalinDecideNo = 1 }));
             }
             Assert.Equal("2026/1/2", Keys(tmpConnectionString, null));
+        }
+
+        [Fact]
+        public void tsbDecideService_DeletesOnlyTheDecisionMatchingAllThreeKeys()
+        {
+            String tmpConnectionString = NewDatabase(Decision(2026, 1, 1), Decision(2026, 1, 2), Decision(2026, 2, 2), Decision(2025, 1, 2));
+            tsbDecideService tmpService = new tsbDecideService(tmpConnectionString, ProviderName);
+            Assert.Equal(1, tmpService.DeleteDataByKeys(1, 2026, 2));
+            Assert.Equal(0, tmpService.DeleteDataByKeys(3, 2026, 2));
+            Assert.Equal("2025/1/2 2026/1/1 2026/2/2", Keys(tmpConnectionString, null));
         }
 
         [Fact]

@@ -29,7 +29,7 @@ namespace prireFen.Repository
             // Each key filter is skipped when its parameter is null, so a caller can match on any
             // subset of application number, year and decision number. With all three null, the
             // whole table comes back, ordered by those keys.
-            String xss = @"
+            String strSQL = @"
 SELECT TOP 100 PERCENT *
     FROM cysalinDecide A
     WHERE 1 = 1
@@ -40,7 +40,7 @@ AND (A.cysalinDecideNo = @cysalinDecideNo OR @cysalinDecideNo IS NULL)
 
     ORDER BY  A.cysalinApplyNo ,A.cysalinYear ,A.cysalinDecideNo             --A.{@Key}
 ";
-            return xss;
+            return strSQL;
         }
 
         /// <summary>
@@ -49,20 +49,20 @@ AND (A.cysalinDecideNo = @cysalinDecideNo OR @cysalinDecideNo IS NULL)
         /// </summary>
         protected override String SelectAnySQL(String pSELECT, String pWHERE, String pORDER)
         {
-            String xss = @"
+            String strSQL = @"
 SELECT TOP 100 PERCENT *
     FROM cysalinDecide A
     WHERE 1 = 1
     ORDER BY   A.cysalinApplyNo ,A.cysalinYear ,A.cysalinDecideNo       
 ";
-            return xss.SelectExtension(pSELECT, pWHERE, pORDER);
+            return strSQL.SelectExtension(pSELECT, pWHERE, pORDER);
         }
 
         protected override String InsertSQL()
         {
             // The column list and VALUES list must stay in the same order. cysalinPayeeKind and
             // cysalinInterestMoney are commented out in both, so no parameters for them are bound.
-            String xss = @"
+            String strSQL = @"
 INSERT INTO cysalinDecide
     ( cysalinYear,
 cysalinApplyNo,
@@ -110,14 +110,14 @@ VALUES
 --@cysalinInterestMoney
 )
 ";
-            return xss;
+            return strSQL;
         }
 
         protected override String DeleteSQL(String pWHERE)
         {
             // Each key parameter left null drops its own filter, so with all three keys null this
             // statement removes every row in cysalinDecide.
-            String xss = @"
+            String strSQL = @"
 DELETE A
     FROM cysalinDecide A
     WHERE 1 = 1
@@ -126,7 +126,7 @@ AND (A.cysalinYear = @cysalinYear OR @cysalinYear IS NULL)
 AND (A.cysalinDecideNo = @cysalinDecideNo OR @cysalinDecideNo IS NULL)
 
 ";
-            return xss.DeleteSqlExtension(pWHERE);
+            return strSQL.DeleteSqlExtension(pWHERE);
         }
 
         protected override String UpdateSQL(String pSET, String pWHERE)
@@ -134,7 +134,7 @@ AND (A.cysalinDecideNo = @cysalinDecideNo OR @cysalinDecideNo IS NULL)
             // The WHERE clause reuses @cysalinApplyNo, @cysalinYear and @cysalinDecideNo, the same parameters
             // the SET list writes, so an update cannot move a row to new key values. With all keys
             // null, every row is overwritten.
-            String xss = @"
+            String strSQL = @"
 UPDATE A
     SET cysalinYear = @cysalinYear,
 cysalinApplyNo = @cysalinApplyNo,
@@ -165,7 +165,7 @@ AND (A.cysalinYear = @cysalinYear OR @cysalinYear IS NULL)
 AND (A.cysalinDecideNo = @cysalinDecideNo OR @cysalinDecideNo IS NULL)
 
 ";
-            return xss.UpdateSqlExtension(pSET, pWHERE);
+            return strSQL.UpdateSqlExtension(pSET, pWHERE);
         }
 
         #endregion Abstract

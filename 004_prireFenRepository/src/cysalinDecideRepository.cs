@@ -29,7 +29,7 @@ namespace prireFen.Repository
             // Each key filter is skipped when its parameter is null, so a caller can match on any
             // subset of application number, year and decision number. With all three null, the
             // whole table comes back, ordered by those keys.
-            String strSQL = @"
+            return @"
 SELECT TOP 100 PERCENT *
     FROM cysalinDecide A
     WHERE 1 = 1
@@ -40,7 +40,6 @@ AND (A.cysalinDecideNo = @cysalinDecideNo OR @cysalinDecideNo IS NULL)
 
     ORDER BY  A.cysalinApplyNo ,A.cysalinYear ,A.cysalinDecideNo             --A.{@Key}
 ";
-            return strSQL;
         }
 
         /// <summary>
@@ -62,7 +61,7 @@ SELECT TOP 100 PERCENT *
         {
             // The column list and VALUES list must stay in the same order. cysalinPayeeKind and
             // cysalinInterestMoney are commented out in both, so no parameters for them are bound.
-            String strSQL = @"
+            return @"
 INSERT INTO cysalinDecide
     ( cysalinYear,
 cysalinApplyNo,
@@ -110,7 +109,6 @@ VALUES
 --@cysalinInterestMoney
 )
 ";
-            return strSQL;
         }
 
         protected override String DeleteSQL(String pWHERE)
